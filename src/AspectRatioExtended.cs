@@ -1,0 +1,13 @@
+using System;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Used to tell which device family the aspect ratio belongs to.
+/// </summary>
+[Serializable]
+public enum AspectRatioExtended
+{
+	Unknown, 
+	iPhone, 
+	iPad
+}

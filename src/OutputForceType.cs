@@ -1,0 +1,13 @@
+using System;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Lists the force curve shapes as Linear, Cubic and Exponential.
+/// </summary>
+[Serializable]
+public enum OutputForceType
+{
+	Linear, 
+	Cubic, 
+	Exponential
+}

@@ -1,0 +1,13 @@
+using System;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Lists the extended scale modes. Unknown is the first value.
+/// </summary>
+[Serializable]
+public enum ScaleModeExtended
+{
+	Unknown, 
+	ScaleToFit, 
+	ScaleToFill
+}

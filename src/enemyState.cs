@@ -1,0 +1,13 @@
+using System;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Lists the enemy states. offensive is the first value.
+/// </summary>
+[Serializable]
+public enum enemyState
+{
+	offensive, 
+	defensive, 
+	idle
+}
