@@ -1,4 +1,180 @@
+using System;
+using System.IO;
+using UnityEngine;
 using Xunit;
 
 // The engine's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each job of DESIGN.md, driven through the example with the commands that a user types.
+public class Jobs
+{
+	public Jobs()
+	{
+		PlayerPrefs.DeleteAll();
+	}
+
+	// Starts the example with these arguments, types the commands and returns all that it printed.
+	private static string Run(string commands, params string[] args)
+	{
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		Console.SetIn(new StringReader(commands));
+		Program.Main(args);
+		return output.ToString();
+	}
+
+	// The last screen printed.
+	private static string Last(string output)
+	{
+		return output.Substring(output.LastIndexOf("scene "));
+	}
+
+	[Fact]
+	public void MenuStartTurnsUnsetSettingsOnAndKeepsASavedFalse()
+	{
+		PlayerPrefs.SetString("Music On", "False");
+		string screen = Run("");
+		Assert.Equal("True", PlayerPrefs.GetString("Sound Status"));
+		Assert.Equal("False", PlayerPrefs.GetString("Music On"));
+		Assert.Contains("texture mainMenuBG", screen);
+		Assert.Contains("button play", screen);
+		Assert.Contains("musicOff inactive", screen);
+		Assert.Contains("LeadAch active", screen);
+	}
+
+	[Fact]
+	public void MusicButtonFlipsTheMusicAndClicks()
+	{
+		string output = Run("click 660 430\n");
+		Assert.Equal("False", PlayerPrefs.GetString("Music On"));
+		Assert.Contains("sound btn_click", output);
+		Assert.Contains("musicOff inactive", Last(output));
+		Assert.Contains("button music off", Last(Run("")));
+	}
+
+	[Fact]
+	public void SoundButtonClicksOnlyWhenTurnedOn()
+	{
+		Assert.DoesNotContain("sound btn_click", Run("click 750 430\n"));
+		Assert.Equal("False", PlayerPrefs.GetString("Sound Status"));
+		Assert.Contains("sound btn_click", Run("click 750 430\n"));
+		Assert.Equal("True", PlayerPrefs.GetString("Sound Status"));
+	}
+
+	[Fact]
+	public void PlayLoadsMatchSelection()
+	{
+		Assert.StartsWith("scene 6", Last(Run("click 200 190\n")));
+	}
+
+	[Fact]
+	public void HelpCoversTheMenuUntilAKey()
+	{
+		string help = Last(Run("click 300 260\n"));
+		Assert.Contains("texture helpText 0 0 800 480", help);
+		Assert.Contains("LeadAch inactive", help);
+		string menu = Last(Run("click 300 260\nkey Space\nframe\n"));
+		Assert.DoesNotContain("helpText", menu);
+		Assert.Contains("LeadAch active", menu);
+	}
+
+	[Fact]
+	public void TheClickThatClosesHelpPressesNothing()
+	{
+		string output = Run("click 300 260\nclick 200 190\n");
+		Assert.DoesNotContain("load level", output);
+		Assert.DoesNotContain("helpText", Last(output));
+	}
+
+	[Fact]
+	public void MoreGamesOpensTheDeveloperPage()
+	{
+		Assert.Contains("open URL https://play.google.com/store/apps/developer?id=", Run("click 200 330\n"));
+	}
+
+	[Fact]
+	public void ShareOpensTheShareLinkButNotInTheWindowsEditor()
+	{
+		Assert.Contains("open URL http://www.facebook.com/sharer.php?u=", Run("click 100 260\n"));
+		Assert.DoesNotContain("open URL", Run("click 100 260\n", "--platform", "WindowsEditor"));
+	}
+
+	[Fact]
+	public void QuitDialogOpensClosesAndQuits()
+	{
+		string dialog = Last(Run("key Escape\n"));
+		Assert.Contains("texture Exit", dialog);
+		Assert.Contains("button yes", dialog);
+		Assert.Contains("LeadAch inactive", dialog);
+		Assert.Contains("button play", Last(Run("key Escape\nkey Escape\n")));
+		Assert.Contains("button play", Last(Run("key Escape\nclick 400 290\nframe\n")));
+		string output = Run("key Escape\nclick 400 210\nframe\n");
+		Assert.EndsWith("quit" + Environment.NewLine + "sound btn_click" + Environment.NewLine, output);
+	}
+
+	[Fact]
+	public void MusicMarkerFollowsTheMusicSetting()
+	{
+		Assert.Contains("music inactive", Last(Run("click 660 430\nload 1\n")));
+		Assert.Contains("music active", Last(Run("click 660 430\nload 1\n")));
+	}
+
+	[Fact]
+	public void MatchSelectionHalvesLoadTheRingAndLevelSelection()
+	{
+		Assert.StartsWith("scene 1", Last(Run("click 200 240\n", "6")));
+		Assert.StartsWith("scene 7", Last(Run("click 600 240\n", "6")));
+	}
+
+	[Fact]
+	public void BoxingLevelSelectionUnlocksAndPlays()
+	{
+		string output = Run("click 750 300\nclick 400 300\n", "8");
+		Assert.Equal(1, PlayerPrefs.GetInt("Level1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Level2"));
+		Assert.StartsWith("scene 1", Last(output));
+	}
+
+	[Fact]
+	public void EscapeInASelectionScreenReturnsToTheMenu()
+	{
+		Assert.StartsWith("scene 0", Last(Run("key Escape\n", "7")));
+		Assert.StartsWith("scene 0", Last(Run("key Escape\n", "8")));
+	}
+
+	[Fact]
+	public void LevelSelectionPlaysLevelOneAndPagesToUnlockedLevels()
+	{
+		string output = Run("click 400 200\n", "7");
+		Assert.Contains("activity indicator started", output);
+		Assert.StartsWith("scene 1", Last(output));
+		PlayerPrefs.SetInt("Level4", 1);
+		output = Run("click 750 230\nclick 750 230\nclick 50 230\nclick 750 230\nclick 750 230\nclick 750 230\nclick 400 200\n", "7");
+		Assert.Contains("texture frame3", output);
+		Assert.StartsWith("scene 5", Last(output));
+	}
+
+	[Fact]
+	public void LockedLevelShowsALockAndDoesNotPlay()
+	{
+		string output = Run("click 750 230\nclick 400 200\n", "7");
+		Assert.Contains("texture LockTex", Last(output));
+		Assert.DoesNotContain("load level", output);
+	}
+
+	[Fact]
+	public void SavedLevelFlagShowsItsTextureInPlaceOfThePanel()
+	{
+		PlayerPrefs.SetInt("leveltwo", 1);
+		string screen = Last(Run("click 750 230\nframe\n", "7"));
+		Assert.Contains("texture leveltex2", screen);
+		Assert.DoesNotContain("button", screen);
+	}
+
+	[Fact]
+	public void CloseHidesThePanel()
+	{
+		Assert.DoesNotContain("texture", Last(Run("click 750 230\nclick 750 230\nclick 700 50\nframe\n", "7")));
+	}
+}

@@ -15,6 +15,7 @@ namespace UnityEngine
 		public static int loadedLevel;
 		public static int levelToLoad = -1;
 		public static bool quit;
+		public static bool loaded;
 
 		public static void Load(int level)
 		{
@@ -25,8 +26,10 @@ namespace UnityEngine
 				return;
 			}
 			objects.Clear();
+			drawn.Clear();
 			GUI.hot = -1;
 			loadedLevel = level;
+			loaded = true;
 			build();
 			foreach (MonoBehaviour behaviour in Behaviours())
 				Send(behaviour, "Awake");
