@@ -38,6 +38,7 @@ public class JoystickTouchJS : MonoBehaviour {
 	void Update () 
 	{
 		JoystickMovement();
+		JoystickRotation();
 	}
 	
 	public void JoystickMovement()

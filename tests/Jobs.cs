@@ -177,4 +177,54 @@ public class Jobs
 	{
 		Assert.DoesNotContain("texture", Last(Run("click 750 230\nclick 750 230\nclick 700 50\nframe\n", "7")));
 	}
+
+	private static JoystickTouchJS Joystick()
+	{
+		return (JoystickTouchJS)Engine.objects[0].GetComponent(typeof(JoystickTouchJS));
+	}
+
+	[Theory]
+	[InlineData("170 100", "caminar_derecha", 0.2f, 0f)]
+	[InlineData("30 100", "caminar_izquierda", -0.2f, 0f)]
+	[InlineData("100 170", "avanzar", 0f, 0.5f)]
+	[InlineData("100 30", "caminar_atras", 0f, -0.5f)]
+	public void LeftThumbDraggedPastTheMoveAreaWalksThatWay(string to, string clip, float horizontal, float vertical)
+	{
+		string output = Run("touch 1 Began 100 100\ntouch 1 Moved " + to + "\n", "1");
+		Assert.Contains("animation idle", output);
+		Assert.Contains("animation " + clip, output);
+		Assert.Equal(horizontal, Joystick().leftHorizontalInput);
+		Assert.Equal(vertical, Joystick().leftVerticalInput);
+	}
+
+	[Fact]
+	public void LeftThumbShortDragSetsNothingAndLiftingZeroesTheInput()
+	{
+		Assert.DoesNotContain("caminar", Run("touch 1 Began 100 100\ntouch 1 Moved 150 150\n", "1"));
+		Assert.Equal(0, Joystick().leftHorizontalInput);
+		Assert.Equal(0, Joystick().leftVerticalInput);
+		Run("touch 1 Began 100 100\ntouch 1 Moved 170 100\ntouch 1 Ended 170 100\n", "1");
+		Assert.Equal(0, Joystick().leftHorizontalInput);
+	}
+
+	[Fact]
+	public void RightThumbTurnsByTheFingersMovementUntilLifted()
+	{
+		Run("touch 2 Began 600 100\ntouch 2 Moved 610 120\n", "1");
+		Assert.Equal(5, Joystick().rightHorizontalInput);
+		Assert.Equal(10, Joystick().rightVerticalInput);
+		string output = Run("touch 2 Began 600 100\ntouch 2 Moved 610 120\ntouch 2 Ended 610 120\nframe 5\n", "1");
+		Assert.Equal(0, Joystick().rightHorizontalInput);
+		Assert.Equal(0, Joystick().rightVerticalInput);
+		Assert.Contains("heading 5.0", Last(output));
+	}
+
+	[Fact]
+	public void PlayerFallsToTheGroundTurnsAndMovesInItsFacing()
+	{
+		string output = Run("frame 30\ntouch 2 Began 600 100\ntouch 2 Moved 610 100\nframe 17\ntouch 2 Ended 610 100\n"
+			+ "touch 1 Began 100 100\ntouch 1 Moved 100 200\nframe 59\n", "1");
+		Assert.Contains("Player active at (0.00, 0.99, 0.00) heading 0.0", output);
+		Assert.Contains("Player active at (3.00, 0.00, 0.00) heading 90.0", Last(output));
+	}
 }
