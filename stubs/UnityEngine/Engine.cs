@@ -13,7 +13,7 @@ namespace UnityEngine
 		public static List<GameObject> objects = new List<GameObject>();
 		public static List<string> drawn = new List<string>();
 		public static int loadedLevel;
-		public static int levelToLoad = -1;
+		internal static int levelToLoad = -1;
 		public static bool quit;
 		public static bool loaded;
 
