@@ -92,6 +92,7 @@ public class JoystickTouchJS : MonoBehaviour {
 								leftDragX = leftDragX/moveArea;
 
 								leftHorizontalInput = 0.2f*leftDragX; 
+								leftVerticalInput = 0;
 	
 							}
 							else if(leftDragX < -moveArea)
@@ -102,6 +103,7 @@ public class JoystickTouchJS : MonoBehaviour {
 								leftDragX = leftDragX/moveArea;
 					
 								leftHorizontalInput = 0.2f*leftDragX;   
+								leftVerticalInput = 0;
 
 							}
 							else if(leftDragY > moveArea)
@@ -112,6 +114,7 @@ public class JoystickTouchJS : MonoBehaviour {
 								leftDragY = leftDragY/moveArea;
 					
 								leftVerticalInput = 0.5f*leftDragY;   
+								leftHorizontalInput = 0;
 	
 							}
 							else if(leftDragY < -moveArea)
@@ -122,6 +125,7 @@ public class JoystickTouchJS : MonoBehaviour {
 								leftDragY = leftDragY/moveArea;
 								
 								leftVerticalInput = 0.5f*leftDragY;   
+								leftHorizontalInput = 0;
 								
 							}
 							

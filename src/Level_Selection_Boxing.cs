@@ -13,15 +13,10 @@ public class Level_Selection_Boxing : MonoBehaviour {
 	/// The screen size is read once here, so the layout does not follow later resolution or
 	/// orientation changes.
 	/// </summary>
-	public Level_Selection_Boxing()
+	void Start ()
 	{
 		SW = Screen.width;
 		SH = Screen.height;
-	}
-	
-	void Start ()
-	{
-	
 	}
 
 	void Update ()

@@ -77,17 +77,13 @@ public class levelselection : MonoBehaviour
 	public GUISkin mySkin;
 
 	/// <summary>
-	/// Screen size is read once, when the component is built. A later resolution or orientation
+	/// Screen size is read once, when the scene starts. A later resolution or orientation
 	/// change does not resize the menu.
 	/// </summary>
-	public levelselection()
+	public void Start()
 	{
 		SW = Screen.width;
 		SH = Screen.height;
-	}
-
-	public void Start()
-	{
 		Started = true;
 	}
 
@@ -182,7 +178,7 @@ public class levelselection : MonoBehaviour
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, SW, SH), levelbg);
 			
-			if (GUI.Button(new Rect(SW * 0.78f, SH * 0.07f, SW * 0.2f, SH * 0.09f), "", mySkin.customStyles[0])) levelselection2 = false;
+			if (GUI.Button(new Rect(SW * 0.78f, SH * 0.07f, SW * 0.2f, SH * 0.09f), "", mySkin.customStyles[0])) { levelselection2 = false; Started = true; }
 
 			// The "levelthree" flag is read straight from PlayerPrefs here, not from the value
 			// cached in Update.
@@ -231,7 +227,7 @@ public class levelselection : MonoBehaviour
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, SW, SH), levelbg);
 			
-			if (GUI.Button(new Rect(SW * 0.78f, SH * 0.07f, SW * 0.2f, SH * 0.09f), "", mySkin.customStyles[0])) levelselection3 = false;
+			if (GUI.Button(new Rect(SW * 0.78f, SH * 0.07f, SW * 0.2f, SH * 0.09f), "", mySkin.customStyles[0])) { levelselection3 = false; Started = true; }
 
 			var value = PlayerPrefs.GetInt("levelfour");
 			
@@ -306,7 +302,7 @@ public class levelselection : MonoBehaviour
 					Debug.Log("This is level 1: ");
 				}
 
-				if (GUI.Button(new Rect(SW * 0.78f, SH * 0.07f, SW * 0.2f, SH * 0.09f), "", mySkin.customStyles[0])) levelselection4 = false;
+				if (GUI.Button(new Rect(SW * 0.78f, SH * 0.07f, SW * 0.2f, SH * 0.09f), "", mySkin.customStyles[0])) { levelselection4 = false; Started = true; }
 				
 				if (GUI.Button(new Rect(SW * 0.02f, SH * 0.4f, SW * 0.09f, SH * 0.16f), "", mySkin.customStyles[7]))
 				{

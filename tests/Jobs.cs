@@ -173,9 +173,11 @@ public class Jobs
 	}
 
 	[Fact]
-	public void CloseHidesThePanel()
+	public void CloseHidesThePanelAndShowsTheFirstAgain()
 	{
-		Assert.DoesNotContain("texture", Last(Run("click 750 230\nclick 750 230\nclick 700 50\nframe\n", "7")));
+		string screen = Last(Run("click 750 230\nclick 750 230\nclick 700 50\nframe\n", "7"));
+		Assert.DoesNotContain("frame1", screen);
+		Assert.Contains("button level 1", screen);
 	}
 
 	private static JoystickTouchJS Joystick()
@@ -205,6 +207,14 @@ public class Jobs
 		Assert.Equal(0, Joystick().leftVerticalInput);
 		Run("touch 1 Began 100 100\ntouch 1 Moved 170 100\ntouch 1 Ended 170 100\n", "1");
 		Assert.Equal(0, Joystick().leftHorizontalInput);
+	}
+
+	[Fact]
+	public void LeftThumbTurnedFromRightToForwardWalksOnlyForward()
+	{
+		Run("touch 1 Began 100 100\ntouch 1 Moved 170 100\ntouch 1 Moved 110 170\n", "1");
+		Assert.Equal(0, Joystick().leftHorizontalInput);
+		Assert.Equal(0.5f, Joystick().leftVerticalInput);
 	}
 
 	[Fact]
