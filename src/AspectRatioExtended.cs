@@ -1,5 +1,4 @@
 using System;
-using Random = UnityEngine.Random;
 
 /// <summary>
 /// Used to tell which device family the aspect ratio belongs to.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Random = UnityEngine.Random;
 
 [Serializable]
 public class MusicToggle : MonoBehaviour

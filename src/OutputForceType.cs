@@ -1,5 +1,4 @@
 using System;
-using Random = UnityEngine.Random;
 
 /// <summary>
 /// Lists the force curve shapes as Linear, Cubic and Exponential.

@@ -1,5 +1,4 @@
 using System;
-using Random = UnityEngine.Random;
 
 /// <summary>
 /// Lists the extended scale modes. Unknown is the first value.

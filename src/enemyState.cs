@@ -1,5 +1,4 @@
 using System;
-using Random = UnityEngine.Random;
 
 /// <summary>
 /// Lists the enemy states. offensive is the first value.

@@ -175,9 +175,4 @@ namespace UnityEngine
 	public class ExecuteInEditMode : Attribute
 	{
 	}
-
-	// Empty: the scripts only name it, in "using Random = UnityEngine.Random;".
-	public class Random
-	{
-	}
 }
