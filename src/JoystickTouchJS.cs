@@ -197,16 +197,10 @@ public class JoystickTouchJS : MonoBehaviour {
 						if(Input.GetTouch(n).fingerId == int.Parse(rightFingerID))
 						{
 							
-							float tempValue = 0;
 							// Lerp from 0 equals delta times deltaTime*30, with t capped at 1. At
 							// 60 fps, t=0.5, so a 10px delta yields 5.
-							tempValue = Mathf.Lerp(tempValue, Input.GetTouch(n).deltaPosition.y, Time.deltaTime*30);
-							
-							float tempValue2 = 0;
-							tempValue2 = Mathf.Lerp(tempValue2, Input.GetTouch(n).deltaPosition.x, Time.deltaTime*30);
-							
-							rightVerticalInput = 1*tempValue;
-							rightHorizontalInput = 1*tempValue2;
+							rightVerticalInput = Mathf.Lerp(0, Input.GetTouch(n).deltaPosition.y, Time.deltaTime*30);
+							rightHorizontalInput = Mathf.Lerp(0, Input.GetTouch(n).deltaPosition.x, Time.deltaTime*30);
 							
 						}
 						

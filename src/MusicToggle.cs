@@ -15,10 +15,9 @@ public class MusicToggle : MonoBehaviour
 	{
 		// PlayerPrefs.GetString returns an empty string when the key is missing, so the marker
 		// stays hidden until the setting is saved as exactly "True".
-		var str = PlayerPrefs.GetString("Music On");
 		// This runs every frame, so a change to the saved setting shows up on the next frame
 		// without any event.
-		if (str == "True") musicOff.SetActive(true); else musicOff.SetActive(false);
+		if (PlayerPrefs.GetString("Music On") == "True") musicOff.SetActive(true); else musicOff.SetActive(false);
 	}
 
 	public void Main()
@@ -181,9 +180,7 @@ public class levelselection : MonoBehaviour
 
 			// The "levelthree" flag is read straight from PlayerPrefs here, not from the value
 			// cached in Update.
-			var value = PlayerPrefs.GetInt("levelthree");
-			
-			if (value == 0)
+			if (PlayerPrefs.GetInt("levelthree") == 0)
 			{
 				GUI.DrawTexture(new Rect(SW * 0.125f, SH * 0.18f, SW * 0.754f, SH * 0.65f), frame1);
 				
@@ -228,9 +225,7 @@ public class levelselection : MonoBehaviour
 			
 			if (GUI.Button(new Rect(SW * 0.78f, SH * 0.07f, SW * 0.2f, SH * 0.09f), "", mySkin.customStyles[0])) { levelselection3 = false; Started = true; }
 
-			var value = PlayerPrefs.GetInt("levelfour");
-			
-			if (value == 0)
+			if (PlayerPrefs.GetInt("levelfour") == 0)
 			{
 				GUI.DrawTexture(new Rect(SW * 0.125f, SH * 0.18f, SW * 0.754f, SH * 0.65f), frame2);
 				
@@ -274,9 +269,7 @@ public class levelselection : MonoBehaviour
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, SW, SH), levelbg);
 
-			int value = PlayerPrefs.GetInt("levelfive");
-			
-			if (value == 0)
+			if (PlayerPrefs.GetInt("levelfive") == 0)
 			{
 				GUI.DrawTexture(new Rect(SW * 0.125f, SH * 0.18f, SW * 0.754f, SH * 0.65f), frame3);
 				
